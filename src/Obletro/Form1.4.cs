@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NLog;
@@ -414,6 +416,29 @@ namespace Obletro
             {
                 logger.Error("Search brand Dx : {0}", ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// Keeps at most two of the neighbouring axes: those whose idCaso is nearest to the
+        /// requested row's, nearest first.
+        /// </summary>
+        private List<QueryResult> searchMax2(int idTrovato, List<QueryResult> vicini)
+        {
+            return vicini.OrderBy(v => Math.Abs(v.idCaso - idTrovato)).Take(2).ToList();
+        }
+
+        /// <summary>
+        /// The product label text: sphere and cylinder as the value lists show them, then the
+        /// axis. getSplit takes it back apart.
+        /// </summary>
+        private string getFormattedResult(double sfero, double cilindro, short asse)
+        {
+            return sfero.ToString("F2") + " / " + cilindro.ToString("F2") + " / " + asse;
+        }
+
+        private string[] getSplit(string value)
+        {
+            return value.Split(new string[] { " / " }, StringSplitOptions.None);
         }
 
         /// <summary>
@@ -960,6 +985,214 @@ namespace Obletro
 
             infoForm.Controls.Add(content);
             infoForm.Show(this);
+        }
+
+        /// <summary>
+        /// A value list that loses focus without a choice closes. The list handlers may already
+        /// have closed it, so a closed list is left alone.
+        /// </summary>
+        private void select_Deactivate(object sender, EventArgs e)
+        {
+            Form list = (Form)sender;
+            if (!list.IsDisposed && !list.Disposing)
+            {
+                list.Close();
+                list.Dispose();
+            }
+        }
+
+        private void msgForm_Deactivate(object sender, EventArgs e)
+        {
+            Form popup = (Form)sender;
+            if (!popup.IsDisposed && !popup.Disposing)
+            {
+                popup.Close();
+            }
+        }
+
+        /*
+         * FINESTRA
+         * */
+        private void Form_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                dragging = true;
+                dragStart = e.Location;
+            }
+        }
+
+        private void Form_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (dragging)
+            {
+                Location = new Point(Location.X + e.X - dragStart.X, Location.Y + e.Y - dragStart.Y);
+            }
+        }
+
+        private void Form_MouseUp(object sender, MouseEventArgs e)
+        {
+            dragging = false;
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnIcon_Click(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Minimized;
+        }
+
+        private void btnResize_Click(object sender, EventArgs e)
+        {
+            // mainContainer has no anchor, so it stays centred in either size.
+            if (WindowState == FormWindowState.Maximized)
+            {
+                WindowState = FormWindowState.Normal;
+            }
+            else
+            {
+                WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        private void btnResetAll_Click(object sender, EventArgs e)
+        {
+            btnResetInSx_Click(sender, e);
+            btnResetInDx_Click(sender, e);
+            resetCentreSx();
+            resetCentreDx();
+            clientName.Text = clientNameHint;
+            clientName.ForeColor = Color.DarkGray;
+        }
+
+        /*
+         * NOME CLIENTE
+         * */
+        private void clientName_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (clientName.Text == clientNameHint)
+            {
+                clientName.Text = "";
+            }
+        }
+
+        private void clientName_TextChanged(object sender, EventArgs e)
+        {
+            if (clientName.Text != clientNameHint)
+            {
+                clientName.ForeColor = Color.Black;
+            }
+        }
+
+        private void clientName_Leave(object sender, EventArgs e)
+        {
+            if (clientName.Text.Length == 0)
+            {
+                clientName.Text = clientNameHint;
+                clientName.ForeColor = Color.DarkGray;
+            }
+        }
+
+        /*
+         * STAMPA
+         * */
+        private void btnPrint_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                PrintPreviewDialog preview = new PrintPreviewDialog();
+                preview.Document = printDocument1;
+                preview.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Print preview : {0}", ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// One page: the client's name, the date, and for each eye the chosen product with its
+        /// brand's BOZR and TD from the Brand table.
+        /// </summary>
+        private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            try
+            {
+                DBManager db = new DBManager(logger);
+                db.dbConnect();
+                List<Brand> brands = db.selectAllBrand();
+                db.dbClose();
+
+                string nome = clientName.Text == clientNameHint ? "" : clientName.Text;
+                string pagina = nome + "\n" + DateTime.Now.ToShortDateString() + "\n\n"
+                    + getPrintProduct("Occhio destro (Dx)", selectedBrandDx, selectedProdDx, brands) + "\n\n"
+                    + getPrintProduct("Occhio sinistro (Sx)", selectedBrandSx, selectedProdSx, brands);
+                using (Font font = new Font("Arial", 12))
+                {
+                    e.Graphics.DrawString(pagina, font, Brushes.Black, e.MarginBounds);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Error("Print page : {0}", ex.ToString());
+            }
+        }
+
+        private string getPrintProduct(string occhio, string brandCode, string prodotto, List<Brand> brands)
+        {
+            Brand brand = brands.FirstOrDefault(b => b.brand == brandCode);
+            if (prodotto.Length == 0 || brand == null)
+            {
+                return occhio + "\nNessun prodotto selezionato";
+            }
+            return occhio + "\nMarca: " + brand.brand + "   BOZR: " + brand.BOZR + "   TD: " + brand.TD + "\nProdotto: " + prodotto;
+        }
+
+        private void printDocument1_EndPrint(object sender, PrintEventArgs e)
+        {
+            logger.Info("Stampa terminata");
+        }
+
+        /*
+         * IMPORTA DB
+         * */
+        private void button2_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                importaDB(File.ReadAllLines(dialog.FileName));
+            }
+        }
+
+        /// <summary>
+        /// Hands each non-empty line to DBManager.insert; a line that cannot be inserted is logged
+        /// and skipped. The new row count is written to the console.
+        /// </summary>
+        private void importaDB(string[] righe)
+        {
+            DBManager db = new DBManager(logger);
+            db.dbConnect();
+            foreach (string riga in righe)
+            {
+                if (riga.Trim().Length == 0)
+                {
+                    continue;
+                }
+                try
+                {
+                    db.insert(riga);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("Importa riga {0} : {1}", riga, ex.ToString());
+                }
+            }
+            db.count();
+            db.dbClose();
         }
 
         /// <summary>

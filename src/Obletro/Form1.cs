@@ -11,6 +11,44 @@ namespace Obletro
 {
     public partial class Form1 : Form
     {
+        private Logger logger;
+        private Image originalImage;
+        private Form select;
+        private Form msgForm;
+        private string orderSite = Settings.Default.orderSite;
+
+        private int pointXSx = 110;
+        private int pointYSx = 150;
+        private int pointXDx = 110;
+        private int pointYDx = 150;
+        private bool mouseDownSx, mouseDownDx;
+        private bool correctionsSxEnabled, correctionsDxEnabled;
+        private bool rotationSxEnabled, rotationDxEnabled;
+
+        private string sferoFinNoCorrectionsSx, cilindroFinNoCorrectionsSx, asseFinNoCorrectionsSx;
+        private string sferoFinNoCorrectionsDx, cilindroFinNoCorrectionsDx, asseFinNoCorrectionsDx;
+        private string selectedBrandSx = "", selectedProdSx = "";
+        private string selectedBrandDx = "", selectedProdDx = "";
+        private string alert1Sx = "", alert2Sx = "", alert1Dx = "", alert2Dx = "";
+        private bool p1Sx, p2Sx, p3Sx, p4Sx, p1SxF, p2SxF, p3SxF, p4SxF;
+        private bool p1Dx, p2Dx, p3Dx, p4Dx, p1DxF, p2DxF, p3DxF, p4DxF;
+        private int sourceOfAlertSx, sourceOfAlertDx;
+        private const string clientNameHint = "Nome e Cognome";
+        private bool dragging;
+        private Point dragStart;
+
+        private List<QueryResult> listProductsSx1 = new List<QueryResult>();
+        private List<QueryResult> listProductsSx2 = new List<QueryResult>();
+        private List<QueryResult> listProductsDx1 = new List<QueryResult>();
+        private List<QueryResult> listProductsDx2 = new List<QueryResult>();
+
+        public Form1()
+        {
+            logger = LogManager.GetCurrentClassLogger();
+            InitializeComponent();
+            // The unrotated lens picture: the rotation code always turns a copy of it.
+            originalImage = lentSx.Image;
+        }
 		
 
 		#region Reset SX

@@ -264,6 +264,114 @@ namespace Obletro {
         }
 
         /// <summary>
+        /// Opens a spectacle value list under the clicked button of panelProdSx, with the current
+        /// text preselected, as the right eye's Occ buttons do.
+        /// </summary>
+        private void showOccListSx(object sender, ListBox lb, object current, EventHandler click, KeyEventHandler keyDown) {
+            select = new Form();
+            select.AutoScroll = true;
+            select.Size = new Size(86, 80);
+            select.ClientSize = new Size(86, 80);
+            select.MinimumSize = new Size(86, 80);
+            select.Padding = new Padding(0);
+            select.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            select.StartPosition = FormStartPosition.Manual;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + panelProdSx.Location.X + ((System.Windows.Forms.Button)sender).Location.X + 5,
+                this.Location.Y + mainContainer.Location.Y + panelProdSx.Location.Y + ((System.Windows.Forms.Button)sender).Location.Y + 23);
+            lb.SelectedIndex = lb.Items.IndexOf(current);
+            lb.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            lb.Dock = System.Windows.Forms.DockStyle.Fill;
+            lb.Click += click;
+            lb.KeyDown += keyDown;
+            select.Controls.Add(lb);
+            select.Deactivate += new EventHandler(select_Deactivate);
+            select.Show();
+        }
+
+        private void btnSferoOccSx_Click(object sender, EventArgs e) {
+            ListBox lb = new ListBox();
+            for (float i = 10.00f; i >= -15.00f; i -= 0.25f) {
+                lb.Items.Add(i.ToString("F2"));
+            }
+            showOccListSx(sender, lb, btnSferoOccSx.Text == "" ? "0,00" : btnSferoOccSx.Text, listSferoOccSx_click, listSferoOccSx_KeyDown);
+        }
+
+        private void listSferoOccSx_click(object sender, EventArgs e) {
+            this.select.Close();
+            this.select.Dispose();
+            btnSferoOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
+            occSxChanged();
+        }
+
+        private void listSferoOccSx_KeyDown(object sender, KeyEventArgs e) {
+            if (e.KeyCode == Keys.Return) {
+                listSferoOccSx_click(sender, e);
+            }
+        }
+
+        private void btnCilOccSx_Click(object sender, EventArgs e) {
+            ListBox lb = new ListBox();
+            // Both signs: a plus cylinder is transposed by getLentValueSx.
+            for (float i = 6.00f; i >= -6.00f; i -= 0.25f) {
+                lb.Items.Add(i.ToString("F2"));
+            }
+            showOccListSx(sender, lb, btnCilOccSx.Text == "" ? "0,00" : btnCilOccSx.Text, listCilOccSx_click, listCilOccSx_KeyDown);
+        }
+
+        private void listCilOccSx_click(object sender, EventArgs e) {
+            this.select.Close();
+            this.select.Dispose();
+            btnCilOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
+            occSxChanged();
+        }
+
+        private void listCilOccSx_KeyDown(object sender, KeyEventArgs e) {
+            if (e.KeyCode == Keys.Return) {
+                listCilOccSx_click(sender, e);
+            }
+        }
+
+        private void btnAsseOccSx_Click(object sender, EventArgs e) {
+            ListBox lb = new ListBox();
+            // Boxed ints, as in the other axis lists, so the saved text is parsed back.
+            for (int i = 10; i <= 180; i += 10) {
+                lb.Items.Add(i);
+            }
+            showOccListSx(sender, lb, btnAsseOccSx.Text == "" ? 10 : Int32.Parse(btnAsseOccSx.Text), listAsseOccSx_click, listAsseOccSx_KeyDown);
+        }
+
+        private void listAsseOccSx_click(object sender, EventArgs e) {
+            this.select.Close();
+            this.select.Dispose();
+            btnAsseOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
+            occSxChanged();
+        }
+
+        private void listAsseOccSx_KeyDown(object sender, KeyEventArgs e) {
+            if (e.KeyCode == Keys.Return) {
+                listAsseOccSx_click(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// A new spectacle value clears the boxes and product labels derived from the old ones,
+        /// and once all three are chosen the lens values are worked out and searched.
+        /// </summary>
+        private void occSxChanged() {
+            resetCorrectionBoxSx(false);
+            resetLentBoxSx(false);
+            oasysProd1Sx.Text = "";
+            oasysProd2Sx.Text = "";
+            moistProd1Sx.Text = "";
+            moistProd2Sx.Text = "";
+
+            if (checkAllOccSxReady()) {
+                getLentValueSx();
+                searchLentiAllBrandSX();
+            }
+        }
+
+        /// <summary>
         /// Checks only that text is present; the values are not parsed here.
         /// </summary>
         private bool checkAllInputSxReady() {
