@@ -801,6 +801,7 @@ namespace Obletro
             string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnCilindroInDx.Text = n;
             this.cilindroFinDx.Text = n;
+            cilindroFinNoCorrectionsDx = n;
             // A cylinder picked directly is never transposed, so the transposition picture is
             // hidden.
             traspPictureDx.Visible = false;
@@ -825,6 +826,7 @@ namespace Obletro
                 string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnCilindroInDx.Text = n;
                 this.cilindroFinDx.Text = n;
+                cilindroFinNoCorrectionsDx = n;
                 traspPictureDx.Visible = false;
                 resetCentreDx();
                 resetCorrectionBoxDx(false);

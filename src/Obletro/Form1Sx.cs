@@ -138,6 +138,7 @@ namespace Obletro {
             String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnCilindroInSx.Text = selectedItem;
             cilindroFinSx.Text = selectedItem;
+            cilindroFinNoCorrectionsSx = selectedItem;
             // A newly picked cylinder has not been transposed, so the transposition marker is
             // hidden.
             traspPictureSx.Visible = false;
@@ -164,6 +165,7 @@ namespace Obletro {
                 String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnCilindroInSx.Text = selectedItem;
                 cilindroFinSx.Text = selectedItem;
+                cilindroFinNoCorrectionsSx = selectedItem;
                 traspPictureSx.Visible = false;
 
                 resetCentreSx();
