@@ -130,6 +130,24 @@ namespace Obletro.Tests
             return new[] { Text("sferoFin" + eye), Text("cilindroFin" + eye), Text("asseFin" + eye) };
         }
 
+        /// <summary>
+        /// Prints printDocument1 to a PostScript file through the system's printer and returns
+        /// the page's text.
+        /// </summary>
+        public string PrintPage()
+        {
+            string file = Path.Combine(Dir, "page.ps");
+            System.Drawing.Printing.PrintDocument document = Get<System.Drawing.Printing.PrintDocument>("printDocument1");
+            document.PrinterSettings.PrintToFile = true;
+            document.PrinterSettings.PrintFileName = file;
+            document.PrintController = new System.Drawing.Printing.StandardPrintController();
+            document.Print();
+            System.Diagnostics.Process ps2ascii = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ps2ascii", file) { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = ps2ascii.StandardOutput.ReadToEnd();
+            ps2ascii.WaitForExit();
+            return text;
+        }
+
         public void Dispose()
         {
             if (!Form.IsDisposed)

@@ -185,7 +185,7 @@ namespace Obletro.Tests
                 d.Click("moistProd1Sx");
                 d.Get<TextBox>("clientName").Text = "Mario Rossi";
 
-                string page = Print(d);
+                string page = d.PrintPage();
 
                 Assert.Contains("Mario Rossi", page);
                 Assert.Contains("Marca: AOFA   BOZR: 8.4   TD: 14.0", page);
@@ -256,24 +256,6 @@ namespace Obletro.Tests
                 d.Click("btnClose");
                 Assert.True(d.Form.IsDisposed);
             }
-        }
-
-        /// <summary>
-        /// Prints printDocument1 to a PostScript file through the system's printer and returns
-        /// the page's text.
-        /// </summary>
-        internal static string Print(FormDriver d)
-        {
-            string file = Path.Combine(d.Dir, "page.ps");
-            PrintDocument document = d.Get<PrintDocument>("printDocument1");
-            document.PrinterSettings.PrintToFile = true;
-            document.PrinterSettings.PrintFileName = file;
-            document.PrintController = new StandardPrintController();
-            document.Print();
-            Process ps2ascii = Process.Start(new ProcessStartInfo("ps2ascii", file) { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = ps2ascii.StandardOutput.ReadToEnd();
-            ps2ascii.WaitForExit();
-            return text;
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Obletro.Tests
         {
             using (FormDriver d = new FormDriver())
             {
-                string page = JobTests.Print(d);
+                string page = d.PrintPage();
 
                 Assert.DoesNotContain("Nome e Cognome", page);
                 Assert.Equal(2, page.Split('\n').Count(l => l.Trim() == "Nessun prodotto selezionato"));
