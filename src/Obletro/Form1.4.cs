@@ -1103,6 +1103,7 @@ namespace Obletro
         {
             try
             {
+                printDocument1.PrintController = new StandardPrintController();
                 PrintPreviewDialog preview = new PrintPreviewDialog();
                 preview.Document = printDocument1;
                 preview.ShowDialog(this);
