@@ -212,22 +212,44 @@ namespace Obletro.Tests
         }
 
         [Fact]
-        public void PrintButtonOpensThePreviewOfTheProductPage()
+        public void EveryPrintPreviewShowsThePage()
         {
             using (FormDriver d = new FormDriver())
             {
-                PrintPreviewDialog shown = null;
-                FormDriver.Modal(() => d.Click("btnPrint"), () =>
+                for (int volta = 0; volta < 3; volta++)
                 {
-                    shown = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault(f => f.Visible);
-                    if (shown != null)
+                    PrintPreviewDialog shown = null;
+                    int whitePixels = 0;
+                    int ticks = 0;
+                    FormDriver.Modal(() => d.Click("btnPrint"), () =>
                     {
+                        shown = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault(f => f.Visible);
+                        if (shown == null || ++ticks < 10)
+                        {
+                            return false;
+                        }
+                        Control control = shown.PrintPreviewControl;
+                        using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
+                        {
+                            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+                            for (int x = 0; x < bitmap.Width; x += 2)
+                            {
+                                for (int y = 0; y < bitmap.Height; y += 2)
+                                {
+                                    if (bitmap.GetPixel(x, y).ToArgb() == Color.White.ToArgb())
+                                    {
+                                        whitePixels++;
+                                    }
+                                }
+                            }
+                        }
                         shown.Close();
-                    }
-                    return shown != null;
-                });
+                        return true;
+                    });
 
-                Assert.Same(d.Get<System.Drawing.Printing.PrintDocument>("printDocument1"), shown.Document);
+                    Assert.Same(d.Get<System.Drawing.Printing.PrintDocument>("printDocument1"), shown.Document);
+                    Assert.True(whitePixels > 100, "preview " + (volta + 1) + " shows no page");
+                }
             }
         }
     }
