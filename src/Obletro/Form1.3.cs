@@ -420,18 +420,18 @@ namespace Obletro
 
                 // With no 45° component the arctangent cannot be used. Here c1 equals -|c0Total|,
                 // so c1 - c0Total is zero only when c0Total is zero or negative, which selects 180
-                // - rotazione. Otherwise the result is 90 - rotazione.
+                // + rotazione. Otherwise the result is 90 + rotazione.
                 if (c45Total == 0)
                 {
                     if ((c1 - c0Total) == 0)
                     {
 
-                        asseFin = 180 - (rotazione);
+                        asseFin = 180 + (rotazione);
 
                     }
                     else
                     {
-                        asseFin = 90 - (rotazione);
+                        asseFin = 90 + (rotazione);
                     }
                 }
                 else
@@ -488,22 +488,22 @@ namespace Obletro
 
                 int asseFinDxVal;
                 // Values at or below 0.50 are lifted by 180 so the division works on a positive
-                // number. Adding 0.499 and truncating the tenth maps every axis from 10k - 0.499
-                // up to just under 10k + 9.501 onto 10k. For example, 149.6 gives 150, and 157.5
-                // also gives 150; 0.3 gives 180.
+                // number. Adding 0.499 to the count of tens and truncating rounds to the nearest
+                // ten, an exact half going down. For example, 149.6 gives 150, 157.5 gives 160
+                // and 155 gives 150; 0.3 gives 180.
                 if (asseFin <= 0.50)
                 {
-                    asseFinDxVal = (int)(((asseFin + 180) + 0.499) / 10);
+                    asseFinDxVal = (int)((asseFin + 180) / 10 + 0.499);
                 }
                 else
                 {
-                    asseFinDxVal = (int)((asseFin + 0.499) / 10);
+                    asseFinDxVal = (int)(asseFin / 10 + 0.499);
                 }
 
                 asseFinDxVal = (int)(asseFinDxVal * 10);
 
                 // Folds the result into 1..180, with 0 shown as 180. The c45Total == 0 branch can
-                // reach 220: rotation -40 gives 180 + 40 = 220, which becomes 40.
+                // reach 220: rotation 40 gives 180 + 40 = 220, which becomes 40.
                 if (asseFinDxVal <= 0)
                 {
                     asseFinDxVal = 180 + asseFinDxVal;

@@ -791,11 +791,11 @@ namespace Obletro {
                 logger.Info("c1 = {0}", c1);
                 double a1;
                 // Atan would divide by zero here. Because c1 is minus the magnitude, c1 equals
-                // c0Total only when c0Total is zero or negative, which puts the axis at 180 less
-                // the rotation. A positive c0Total puts it at 90 less the rotation.
+                // c0Total only when c0Total is zero or negative, which puts the axis at 180 plus
+                // the rotation. A positive c0Total puts it at 90 plus the rotation.
                 if (c45Total == 0) {
-                    if (c1 - c0Total == 0) { a1 = 180 - rot; }
-                    else { a1 = 90 - rot; }
+                    if (c1 - c0Total == 0) { a1 = 180 + rot; }
+                    else { a1 = 90 + rot; }
                 } else {
                     // Atan returns -90..90 degrees. With a rotation of -40..40, the raw axis a1
                     // therefore lies between -130 and 130 and is folded into range below.
@@ -834,12 +834,13 @@ namespace Obletro {
                 int assefin;
 
                 // Axes of 0.50 or less get 180 added first so the count of tens stays positive.
-                // The int cast then drops the units. Example: a1 = -25 gives 155.499/10 → 15 →
-                // 150, and a1 = 95.3 gives 9.5799 → 9 → 90.
+                // Adding 0.499 to the count and the int cast round it to the nearest ten, a half
+                // going down. Example: a1 = -25 gives 15.999 → 15 → 150, and a1 = 95.3 gives
+                // 10.029 → 10 → 100.
                 if (a1 <= 0.50) {
-                    assefin = (int)((a1 + 180 + 0.499) / 10);
+                    assefin = (int)((a1 + 180) / 10 + 0.499);
                 } else {
-                    assefin = (int)((a1 + 0.499) / 10);
+                    assefin = (int)(a1 / 10 + 0.499);
                 }
 
                 assefin = (int)(assefin * 10);

@@ -113,6 +113,25 @@ namespace Obletro.Tests
             }
         }
 
+        [Theory]
+        [InlineData("Dx", 90, "-0,25", "80", "0", "-1,00", "90")]
+        [InlineData("Sx", 90, "-0,25", "80", "0", "-1,00", "90")]
+        [InlineData("Dx", 20, "-0,50", "0", "20", "-1,25", "20")]
+        [InlineData("Sx", 20, "-0,50", "0", "20", "-1,25", "20")]
+        public void OverRefractionAxisTakesTheRotationBackAndTheNearestTen(string eye, int asse, string cilindro, string asseCor, string rot, string cilindroFin, string asseFin)
+        {
+            using (FormDriver d = new FormDriver())
+            {
+                d.EnterLens(eye, "-2,00", "-0,75", asse);
+                d.Choose("btnSferoCor" + eye, "0,00");
+                d.Choose("btnCilindroCor" + eye, cilindro);
+                d.Choose("btnAsseCor" + eye, asseCor);
+                d.Choose("btnRotCor" + eye, rot);
+
+                Assert.Equal(new[] { "-2,00", cilindroFin, asseFin }, d.Fin(eye));
+            }
+        }
+
         [Fact]
         public void CorrectionAfterARotationAsksAndNoKeepsTheRotation()
         {
