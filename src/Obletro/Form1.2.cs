@@ -434,10 +434,9 @@ namespace Obletro
                 list.Items.Add(i.ToString("F2"));
             }
 
-            // Items are culture-formatted strings, so the "0,00" default is found only where the
-            // decimal separator is a comma. Elsewhere IndexOf gives -1 and no item is preselected.
+            // Items are culture-formatted strings, so the default is formatted the same way.
             if (this.btnSferoOccDx.Text == "")
-                list.SelectedIndex = list.Items.IndexOf("0,00");
+                list.SelectedIndex = list.Items.IndexOf(0f.ToString("F2"));
             else
                 list.SelectedIndex = list.Items.IndexOf(this.btnSferoOccDx.Text);
 
@@ -526,7 +525,7 @@ namespace Obletro
             }
 
             if (this.btnCilOccDx.Text == "")
-                list.SelectedIndex = list.Items.IndexOf("0,00");
+                list.SelectedIndex = list.Items.IndexOf(0f.ToString("F2"));
             else
                 list.SelectedIndex = list.Items.IndexOf(this.btnCilOccDx.Text);
 
@@ -694,7 +693,7 @@ namespace Obletro
             }
 
             if (this.btnSferoInDx.Text == "")
-                list.SelectedIndex = list.Items.IndexOf("0,00");
+                list.SelectedIndex = list.Items.IndexOf(0f.ToString("F2"));
             else
                 list.SelectedIndex = list.Items.IndexOf(this.btnSferoInDx.Text);
 
@@ -780,7 +779,7 @@ namespace Obletro
             }
 
             if (this.btnCilindroInDx.Text == "")
-                list.SelectedIndex = list.Items.IndexOf("0,00");
+                list.SelectedIndex = list.Items.IndexOf(0f.ToString("F2"));
             else
                 list.SelectedIndex = list.Items.IndexOf(this.btnCilindroInDx.Text);
 

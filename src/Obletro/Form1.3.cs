@@ -40,9 +40,9 @@ namespace Obletro
             ListBox b = new ListBox();
 
             // 0.25 is exact in binary, so the float loop yields exactly 81 values from 10.00 to
-            // -10.00 with no drift. The strings use the current culture's decimal separator, so
-            // the "0,00" lookup matches only when that separator is a comma. IndexOf returns -1
-            // for a missing text, which leaves nothing selected.
+            // -10.00 with no drift. The strings use the current culture's decimal separator, and
+            // so does the default looked up below. IndexOf returns -1 for a missing text, which
+            // leaves nothing selected.
             for (var i = 10.00f; i >= -10.00f; i -= 0.25f)
             {
                 b.Items.Add((i).ToString("F2"));
@@ -50,7 +50,7 @@ namespace Obletro
             }
             if (btnSferoCorDx.Text == "")
             {
-                b.SelectedIndex = b.Items.IndexOf("0,00");
+                b.SelectedIndex = b.Items.IndexOf(0f.ToString("F2"));
             }
             else
             {
@@ -124,7 +124,7 @@ namespace Obletro
             }
             if (btnCilindroCorDx.Text == "")
             {
-                b.SelectedIndex = b.Items.IndexOf("0,00");
+                b.SelectedIndex = b.Items.IndexOf(0f.ToString("F2"));
             }
             else
             {

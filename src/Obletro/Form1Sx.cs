@@ -29,10 +29,10 @@ namespace Obletro {
                 lb.Items.Add(i.ToString("F2"));
             }
             if (btnSferoInSx.Text == "") {
-                // "0,00" matches an entry only where the current culture uses a comma decimal
-                // separator, since F2 formatting follows the culture. Otherwise IndexOf gives -1
-                // and no entry is preselected. The same holds for the other quarter-dioptre lists.
-                lb.SelectedIndex = lb.Items.IndexOf("0,00");
+                // The default is formatted with F2 in the current culture, as the entries are, so
+                // it is found whatever the decimal separator. The same holds for the other
+                // quarter-dioptre lists.
+                lb.SelectedIndex = lb.Items.IndexOf(0f.ToString("F2"));
             } else {
                 lb.SelectedIndex = lb.Items.IndexOf(btnSferoInSx.Text);
             }
@@ -119,7 +119,7 @@ namespace Obletro {
                 lb.Items.Add(i.ToString("F2"));
             }
             if (btnCilindroInSx.Text == "") {
-                lb.SelectedIndex = lb.Items.IndexOf("0,00");
+                lb.SelectedIndex = lb.Items.IndexOf(0f.ToString("F2"));
             } else {
                 lb.SelectedIndex = lb.Items.IndexOf(btnCilindroInSx.Text);
             }
@@ -295,7 +295,7 @@ namespace Obletro {
             for (float i = 10.00f; i >= -15.00f; i -= 0.25f) {
                 lb.Items.Add(i.ToString("F2"));
             }
-            showOccListSx(sender, lb, btnSferoOccSx.Text == "" ? "0,00" : btnSferoOccSx.Text, listSferoOccSx_click, listSferoOccSx_KeyDown);
+            showOccListSx(sender, lb, btnSferoOccSx.Text == "" ? 0f.ToString("F2") : btnSferoOccSx.Text, listSferoOccSx_click, listSferoOccSx_KeyDown);
         }
 
         private void listSferoOccSx_click(object sender, EventArgs e) {
@@ -317,7 +317,7 @@ namespace Obletro {
             for (float i = 6.00f; i >= -6.00f; i -= 0.25f) {
                 lb.Items.Add(i.ToString("F2"));
             }
-            showOccListSx(sender, lb, btnCilOccSx.Text == "" ? "0,00" : btnCilOccSx.Text, listCilOccSx_click, listCilOccSx_KeyDown);
+            showOccListSx(sender, lb, btnCilOccSx.Text == "" ? 0f.ToString("F2") : btnCilOccSx.Text, listCilOccSx_click, listCilOccSx_KeyDown);
         }
 
         private void listCilOccSx_click(object sender, EventArgs e) {
@@ -472,7 +472,7 @@ namespace Obletro {
                     lb.Items.Add(i.ToString("F2"));
                 }
                 if (btnSferoCorSx.Text == "") {
-                    lb.SelectedIndex = lb.Items.IndexOf("0,00");
+                    lb.SelectedIndex = lb.Items.IndexOf(0f.ToString("F2"));
                 } else {
                     lb.SelectedIndex = lb.Items.IndexOf(btnSferoCorSx.Text);
                 }
@@ -529,7 +529,7 @@ namespace Obletro {
                     lb.Items.Add(i.ToString("F2"));
                 }
                 if (btnCilindroCorSx.Text == "") {
-                    lb.SelectedIndex = lb.Items.IndexOf("0,00");
+                    lb.SelectedIndex = lb.Items.IndexOf(0f.ToString("F2"));
                 } else {
                     lb.SelectedIndex = lb.Items.IndexOf(btnCilindroCorSx.Text);
                 }

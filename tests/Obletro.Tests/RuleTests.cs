@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NLog;
 using NLog.Targets;
@@ -171,6 +173,22 @@ namespace Obletro.Tests
                 Assert.Equal("40", d.Text("lentRotation" + eye));
                 Assert.Equal("40", d.Text("asseFin" + eye));
                 Assert.NotSame(d.Get<Image>("originalImage"), lent.Image);
+            }
+        }
+
+        [Fact]
+        public void ReturnOnANewListTakesTheZeroDefaultWhereTheDecimalSeparatorIsAPoint()
+        {
+            using (FormDriver d = new FormDriver())
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                foreach (string button in new[] { "btnSferoInSx", "btnSferoCorDx" })
+                {
+                    d.Click(button);
+                    FormDriver.Raise(d.Get<Form>("select").Controls[0], "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+                    Assert.Equal("0.00", d.Text(button));
+                }
             }
         }
 
