@@ -452,9 +452,9 @@ namespace Obletro
 
         private void listSferoOccDx_click(object sender, EventArgs e)
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnSferoOccDx.Text = n;
             // riinzializza i colori
             resetCorrectionBoxDx(false);
@@ -480,9 +480,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnSferoOccDx.Text = n;
                 // riinzializza i colori
                 resetCorrectionBoxDx(false);
@@ -541,9 +541,9 @@ namespace Obletro
 
         private void listCilOccDx_click(object sender, EventArgs e)
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnCilOccDx.Text = n;
             // riinzializza i colori
             resetCorrectionBoxDx(false);
@@ -564,9 +564,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnCilOccDx.Text = n;
                 // riinzializza i colori
                 resetCorrectionBoxDx(false);
@@ -627,9 +627,9 @@ namespace Obletro
 
         private void listAsseOccDx_click(object sender, EventArgs e)
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnAsseOccDx.Text = n;
             // riinzializza i colori
             resetCorrectionBoxDx(false);
@@ -650,9 +650,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnAsseOccDx.Text = n;
                 // riinzializza i colori
                 resetCorrectionBoxDx(false);
@@ -709,9 +709,9 @@ namespace Obletro
 
         private void listSferoInDx_click(object sender, EventArgs e) 
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnSferoInDx.Text = n;
             this.sferoFinDx.Text = n;
             // The NoCorrections copy keeps the uncorrected sphere as the baseline for later
@@ -735,9 +735,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnSferoInDx.Text = n;
                 this.sferoFinDx.Text = n;
                 sferoFinNoCorrectionsDx = n;
@@ -795,9 +795,9 @@ namespace Obletro
 
         private void listCilindroInDx_click(object sender, EventArgs e)
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnCilindroInDx.Text = n;
             this.cilindroFinDx.Text = n;
             cilindroFinNoCorrectionsDx = n;
@@ -820,9 +820,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnCilindroInDx.Text = n;
                 this.cilindroFinDx.Text = n;
                 cilindroFinNoCorrectionsDx = n;
@@ -881,9 +881,9 @@ namespace Obletro
 
         private void listAsseInDx_click(object sender, EventArgs e)
         {
+            string n = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            string n = ((ListBox)sender).SelectedItem.ToString();
             this.btnAsseInDx.Text = n;
             this.asseFinDx.Text = n;
             asseFinNoCorrectionsDx = n;
@@ -903,9 +903,9 @@ namespace Obletro
         {
             if (e.KeyCode == Keys.Return)
             {
+                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                string n = ((ListBox)sender).SelectedItem.ToString();
                 this.btnAsseInDx.Text = n;
                 this.asseFinDx.Text = n;
                 asseFinNoCorrectionsDx = n;

@@ -75,9 +75,9 @@ namespace Obletro
             // Marks the over-refraction method as active before calculating, so the image and the
             // rotation label will ask before discarding these changes.
             correctionsDxEnabled = true;
+            var selected = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
-            var selected = ((ListBox)sender).SelectedItem.ToString();
             btnSferoCorDx.Text = selected;
             calculateCorrectionDx();
         }
@@ -87,9 +87,9 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 correctionsDxEnabled = true;
+                var selected = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
-                var selected = ((ListBox)sender).SelectedItem.ToString();
                 btnSferoCorDx.Text = selected;
                 calculateCorrectionDx();
             }
@@ -144,9 +144,9 @@ namespace Obletro
         private void listCilindroCorrDx_click(object sender, EventArgs e)
         {
             correctionsDxEnabled = true;
+            var selected = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
-            var selected = ((ListBox)sender).SelectedItem.ToString();
             btnCilindroCorDx.Text = selected;
             calculateCorrectionDx();
         }
@@ -156,9 +156,9 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 correctionsDxEnabled = true;
+                var selected = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
-                var selected = ((ListBox)sender).SelectedItem.ToString();
                 btnCilindroCorDx.Text = selected;
                 calculateCorrectionDx();
             }
@@ -212,9 +212,9 @@ namespace Obletro
         private void listAsseCorrDx_click(object sender, EventArgs e)
         {
             correctionsDxEnabled = true;
+            var selected = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
-            var selected = ((ListBox)sender).SelectedItem.ToString();
             btnAsseCorDx.Text = selected;
             calculateCorrectionDx();
         }
@@ -224,9 +224,9 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 correctionsDxEnabled = true;
+                var selected = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
-                var selected = ((ListBox)sender).SelectedItem.ToString();
                 btnAsseCorDx.Text = selected;
                 calculateCorrectionDx();
             }
@@ -281,9 +281,9 @@ namespace Obletro
         private void listRotCorrDx_click(object sender, EventArgs e)
         {
             correctionsDxEnabled = true;
+            var selected = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
-            var selected = ((ListBox)sender).SelectedItem.ToString();
             btnRotCorDx.Text = selected;
             calculateCorrectionDx();
         }
@@ -293,9 +293,9 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 correctionsDxEnabled = true;
+                var selected = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
-                var selected = ((ListBox)sender).SelectedItem.ToString();
                 btnRotCorDx.Text = selected;
                 calculateCorrectionDx();
             }

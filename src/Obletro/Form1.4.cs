@@ -14,13 +14,13 @@ namespace Obletro
     {
         private void listRotButCorrDx_click(object sender, EventArgs e)
         {
-            // The popup is closed before the selection is read. Every exit from this handler sets
+            // The selection is read before the popup is closed. Every exit from this handler sets
             // rotationDxEnabled.
             rotationDxEnabled = true;
+            string selectedItem = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
 
-            string selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.lentRotationDx.Text = selectedItem;
 
             // The list holds rotations from -40 to 40 in steps of 10. Each maps to a marker point
@@ -104,10 +104,10 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 rotationDxEnabled = true;
+                string selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
 
-                string selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.lentRotationDx.Text = selectedItem;
 
                 // This table must stay identical to the one in listRotButCorrDx_click, because the

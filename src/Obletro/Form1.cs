@@ -536,10 +536,10 @@ namespace Obletro
         private void listRotButCorrSx_click(object sender, EventArgs e)
         {
             rotationSxEnabled = true;                        
+            String selected = ((ListBox)sender).SelectedItem.ToString();
             select.Close();
             select.Dispose();
 
-            String selected = ((ListBox)sender).SelectedItem.ToString();
             this.lentRotationSx.Text = selected;
             int selectedRot = int.Parse(selected);
             switch (selectedRot)
@@ -608,10 +608,10 @@ namespace Obletro
             if (e.KeyCode == Keys.Return)
             {
                 rotationSxEnabled = true;
+                String selected = ((ListBox)sender).SelectedItem.ToString();
                 select.Close();
                 select.Dispose();
 
-                String selected = ((ListBox)sender).SelectedItem.ToString();
                 lentRotationSx.Text = selected;
                 int selectedRot = int.Parse(selected);
                 switch (selectedRot)

@@ -51,9 +51,9 @@ namespace Obletro {
         /// and product labels are cleared before any new search.
         /// </summary>
         private void listSferoInSx_click(object sender, EventArgs e) {
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnSferoInSx.Text = selectedItem;
             sferoFinSx.Text = selectedItem;
             // Base sphere later read by calculateCorrectionSX.
@@ -78,9 +78,9 @@ namespace Obletro {
 
         private void listSferoInSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnSferoInSx.Text = selectedItem;
                 sferoFinSx.Text = selectedItem;
                 sferoFinNoCorrectionsSx = selectedItem;
@@ -133,9 +133,9 @@ namespace Obletro {
         }
 
         private void listCilindroInSx_click(object sender, EventArgs e) {
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnCilindroInSx.Text = selectedItem;
             cilindroFinSx.Text = selectedItem;
             cilindroFinNoCorrectionsSx = selectedItem;
@@ -160,9 +160,9 @@ namespace Obletro {
 
         private void listCilindroInSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnCilindroInSx.Text = selectedItem;
                 cilindroFinSx.Text = selectedItem;
                 cilindroFinNoCorrectionsSx = selectedItem;
@@ -218,9 +218,9 @@ namespace Obletro {
         }
 
         private void listAsseInSx_click(object sender, EventArgs e) {
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnAsseInSx.Text = selectedItem;
             asseFinSx.Text = selectedItem;
             asseFinNoCorrectionsSx = selectedItem;
@@ -242,9 +242,9 @@ namespace Obletro {
 
         private void listAsseInSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnAsseInSx.Text = selectedItem;
                 asseFinSx.Text = selectedItem;
                 asseFinNoCorrectionsSx = selectedItem;
@@ -299,9 +299,9 @@ namespace Obletro {
         }
 
         private void listSferoOccSx_click(object sender, EventArgs e) {
+            btnSferoOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            btnSferoOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             occSxChanged();
         }
 
@@ -321,9 +321,9 @@ namespace Obletro {
         }
 
         private void listCilOccSx_click(object sender, EventArgs e) {
+            btnCilOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            btnCilOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             occSxChanged();
         }
 
@@ -343,9 +343,9 @@ namespace Obletro {
         }
 
         private void listAsseOccSx_click(object sender, EventArgs e) {
+            btnAsseOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            btnAsseOccSx.Text = ((ListBox)sender).SelectedItem.ToString();
             occSxChanged();
         }
 
@@ -490,9 +490,9 @@ namespace Obletro {
         private void listSferoCorrSx_click(object sender, EventArgs e) {
             // Set before calculating, so corrections now drive the final values.
             correctionsSxEnabled = true;
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnSferoCorSx.Text = selectedItem;
             calculateCorrectionSX();
         }
@@ -500,9 +500,9 @@ namespace Obletro {
         private void listSferoCorrSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
                 correctionsSxEnabled = true;
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnSferoCorSx.Text = selectedItem;
                 calculateCorrectionSX();
             }
@@ -546,9 +546,9 @@ namespace Obletro {
 
         private void listCilindroCorrSx_click(object sender, EventArgs e) {
             correctionsSxEnabled = true;
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnCilindroCorSx.Text = selectedItem;
             calculateCorrectionSX();
         }
@@ -556,9 +556,9 @@ namespace Obletro {
         private void listCilindroCorrSx_keyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
                 correctionsSxEnabled = true;
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnCilindroCorSx.Text = selectedItem;
                 calculateCorrectionSX();
             }
@@ -602,9 +602,9 @@ namespace Obletro {
 
         private void listAsseCorrSx_click(object sender, EventArgs e) {
             correctionsSxEnabled = true;
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnAsseCorSx.Text = selectedItem;
             calculateCorrectionSX();
         }
@@ -612,9 +612,9 @@ namespace Obletro {
         private void listAsseCorrSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
                 correctionsSxEnabled = true;
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnAsseCorSx.Text = selectedItem;
                 calculateCorrectionSX();
             }
@@ -658,9 +658,9 @@ namespace Obletro {
 
         private void listRotCorrSx_click(object sender, EventArgs e) {
             correctionsSxEnabled = true;
+            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             this.select.Close();
             this.select.Dispose();
-            String selectedItem = ((ListBox)sender).SelectedItem.ToString();
             btnRotCorSx.Text = selectedItem;
             calculateCorrectionSX();
         }
@@ -668,9 +668,9 @@ namespace Obletro {
         private void listRotCorrSx_KeyDown(object sender, KeyEventArgs e) {
             if (e.KeyCode == Keys.Enter) {
                 correctionsSxEnabled = true;
+                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 this.select.Close();
                 this.select.Dispose();
-                String selectedItem = ((ListBox)sender).SelectedItem.ToString();
                 btnRotCorSx.Text = selectedItem;
                 calculateCorrectionSX();
             }
