@@ -191,9 +191,10 @@ namespace Obletro
             // its own exceptions, so it does not stay on after a failed parse.
             Application.UseWaitCursor = true;
             // The order and settings buttons are hidden until a product from the new results is
-            // selected.
+            // selected, and the old results' confirmations and highlights are dropped.
             ordinaDx.Visible = false;
             impostaDx.Visible = false;
+            p1Dx = p2Dx = p3Dx = p4Dx = p1DxF = p2DxF = p3DxF = p4DxF = false;
             this.listProductsDx1.Clear();
             this.listProductsDx2.Clear();
             searchLentiDx(1);

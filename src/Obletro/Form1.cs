@@ -688,6 +688,7 @@ namespace Obletro
             Application.UseWaitCursor = true;
             ordinaSx.Visible = false;
             impostaSx.Visible = false;
+            p1Sx = p2Sx = p3Sx = p4Sx = p1SxF = p2SxF = p3SxF = p4SxF = false;
             listProductsSx1.Clear();
             listProductsSx2.Clear();
 			searchLentiSX (1);
