@@ -95,6 +95,8 @@ namespace Obletro
                 Console.WriteLine("Tables={0}", reader.GetInt32(0));
 
             }
+            reader.Close();
+            cmd.Dispose();
 
         }
 
@@ -110,6 +112,8 @@ namespace Obletro
                 // of Lenti returned by Select *.
                 Console.WriteLine("line={0},{1},{2},{3},{4},{5},{6},{7},{8}", reader.GetInt32(0), reader.GetInt16(1), reader.GetInt16(2), reader.GetBoolean(3), reader.GetDouble(4), reader.GetDouble(5), reader.GetInt16(6), reader.GetDouble(7), reader.GetDouble(8));
             }
+            reader.Close();
+            cmd.Dispose();
         }
 
         /// <summary>
@@ -143,6 +147,7 @@ namespace Obletro
                 baseRisp = reader.GetInt16(1) + "" +  reader.GetBoolean(2);
                 
             }
+            reader.Close();
             cmdSelect.Parameters.Clear();
             cmdSelect.Dispose();
             if(trovato != null)
@@ -171,6 +176,7 @@ namespace Obletro
                         trovato.risposta = risp;
                     }
                 }
+                reader.Close();
 
                 
                 log.Info("Ricerca messaggi eseguita con successo");
@@ -204,6 +210,7 @@ namespace Obletro
                 trovato = new QueryResult(reader.GetInt32(0), reader.GetInt16(1), true, reader.GetDouble(2), reader.GetDouble(3), reader.GetInt16(4), reader.GetInt16(1) + "" + true, "");
                 vicini.Add(trovato);
             }
+            reader.Close();
             cmdSelect.Parameters.Clear();
             cmdSelect.Dispose();
 
@@ -235,6 +242,7 @@ namespace Obletro
                             vicini.ElementAt(i).risposta = risp;
                         }
                     }
+                    reader.Close();
 
                     cmdSelect.Parameters.Clear();
                     cmdSelect.Dispose();
@@ -259,6 +267,7 @@ namespace Obletro
                 found = new Brand(reader.GetInt16(0), reader.GetString(1), reader.GetString(2), reader.GetString(3));
                 brands.Add(found);
             }
+            reader.Close();
             cmdSelect.Parameters.Clear();
             cmdSelect.Dispose();
             return brands;

@@ -88,6 +88,11 @@ namespace System.Data.SqlServerCe
             return reader.Read();
         }
 
+        public void Close()
+        {
+            reader.Close();
+        }
+
         public int GetInt32(int i)
         {
             return reader.GetInt32(i);
