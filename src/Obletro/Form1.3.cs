@@ -358,6 +358,8 @@ namespace Obletro
             msgForm.Controls.Add(btnYes);
             msgForm.Controls.Add(btnNo);
             msgForm.ShowDialog();
+            msgForm.Dispose();
+            lblT.Font.Dispose();
         }
 
         private void yesCorDx_click(object sender, EventArgs e)
@@ -821,6 +823,8 @@ namespace Obletro
             msgForm.Controls.Add(btnYes);
             msgForm.Controls.Add(btnNo);
             msgForm.ShowDialog();
+            msgForm.Dispose();
+            lblT.Font.Dispose();
         }
 
         private void yesRotDx_click(object sender, EventArgs e)

@@ -264,6 +264,8 @@ namespace Obletro
 
             // This call blocks until yesRotSx_click or noRotSx_click closes the form.
             msgForm.ShowDialog();
+            msgForm.Dispose();
+            title.Font.Dispose();
         }
 
         void yesRotSx_click(object sender, EventArgs e)

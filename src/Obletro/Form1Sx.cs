@@ -732,6 +732,8 @@ namespace Obletro {
 
             // Modal: the call returns only after Si or No closes the form.
             msgForm.ShowDialog();
+            msgForm.Dispose();
+            title.Font.Dispose();
 
         }
 
