@@ -929,7 +929,9 @@ namespace Obletro
                 if (ret <= 0 && ret >= -180)
                 {
                     lentRotationDx.Text = retInt.ToString();
+                    Image previous = lentDx.Image;
                     lentDx.Image = Utility.RotateImage(originalImage, (-1) * (ret + 90));
+                    if (previous != originalImage) previous.Dispose();
 
                 }
 

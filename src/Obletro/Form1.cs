@@ -370,7 +370,9 @@ namespace Obletro
                 {
 
                     lentRotationSx.Text = (angleTxt).ToString();
+                    Image previous = lentSx.Image;
                     lentSx.Image = Utility.RotateImage(originalImage, -1 * (angleBrut + 90));
+                    if (previous != originalImage) previous.Dispose();
 
                 }
 
