@@ -1015,21 +1015,21 @@ namespace Obletro
         private void calculateRotCorrectionDx()
         {
             logger.Info("Rotation Correction Dx");
-            short res = Int16.Parse(lentRotationDx.Text);
-            short result = Int16.Parse(asseFinNoCorrectionsDx);
+            short lRot = Int16.Parse(lentRotationDx.Text);
+            short asse = Int16.Parse(asseFinNoCorrectionsDx);
             // The axis is the baseline axis plus the rotation step, folded into 1..180. Baseline
             // 170 with step 30 gives 200, shown as 20; baseline 20 with step -40 gives -20, shown
             // as 160.
-            int ris = result + res;
-            if (ris <= 0)
+            int final = asse + lRot;
+            if (final <= 0)
             {
-                ris = 180 + ris;
+                final = 180 + final;
             }
-            else if (ris > 180)
+            else if (final > 180)
             {
-                ris -= 180;
+                final -= 180;
             }
-            asseFinDx.Text = ris.ToString();
+            asseFinDx.Text = final.ToString();
 
             // Only the axis changes here; sphere and cylinder keep their current text.
             searchLentiAllBrandDx();

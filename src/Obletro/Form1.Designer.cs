@@ -19,7 +19,7 @@ namespace Obletro
             buttonInfo = new System.Windows.Forms.Button();
             buttonTC = new System.Windows.Forms.Button();
             disclaimer = new System.Windows.Forms.Label();
-            button1 = new System.Windows.Forms.Button();
+            btnImportaDB = new System.Windows.Forms.Button();
             btnResetAll = new System.Windows.Forms.Button();
             btnPrint = new System.Windows.Forms.Button();
             impostaSx = new System.Windows.Forms.PictureBox();
@@ -122,7 +122,7 @@ namespace Obletro
             mainContainer.Controls.Add(buttonInfo);
             mainContainer.Controls.Add(buttonTC);
             mainContainer.Controls.Add(disclaimer);
-            mainContainer.Controls.Add(button1);
+            mainContainer.Controls.Add(btnImportaDB);
             mainContainer.Controls.Add(btnResetAll);
             mainContainer.Controls.Add(btnPrint);
             mainContainer.Controls.Add(impostaSx);
@@ -191,16 +191,16 @@ namespace Obletro
             disclaimer.TabIndex = 28;
             disclaimer.Text = resources.GetString("disclaimer.Text");
             // 
-            // button1
+            // btnImportaDB
             // 
-            button1.Location = new System.Drawing.Point(467, 33);
-            button1.Name = "button1";
-            button1.Size = new System.Drawing.Size(75, 23);
-            button1.TabIndex = 26;
-            button1.Text = "ImportaDB";
-            button1.UseVisualStyleBackColor = true;
-            button1.Visible = false;
-            button1.Click += new System.EventHandler(button2_Click);
+            btnImportaDB.Location = new System.Drawing.Point(467, 33);
+            btnImportaDB.Name = "btnImportaDB";
+            btnImportaDB.Size = new System.Drawing.Size(75, 23);
+            btnImportaDB.TabIndex = 26;
+            btnImportaDB.Text = "ImportaDB";
+            btnImportaDB.UseVisualStyleBackColor = true;
+            btnImportaDB.Visible = false;
+            btnImportaDB.Click += new System.EventHandler(btnImportaDB_Click);
             // 
             // btnResetAll
             // 
@@ -1234,7 +1234,7 @@ namespace Obletro
         private System.Windows.Forms.Button buttonInfo;
         private System.Windows.Forms.Button buttonTC;
         private System.Windows.Forms.Label disclaimer;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnImportaDB;
         private System.Windows.Forms.Button btnResetAll;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.PictureBox impostaSx;

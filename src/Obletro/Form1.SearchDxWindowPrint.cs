@@ -291,7 +291,7 @@ namespace Obletro
                         // Neighbouring axes are searched with the same sphere, cylinder and
                         // adjusted axis. searchMax2 then filters them against the idCaso of the
                         // requested row.
-                        List<QueryResult> assiVicini = Utility.searchNeighburs(brand, cilindro, sfero, asse, logger);
+                        List<QueryResult> assiVicini = Utility.searchNeighbours(brand, cilindro, sfero, asse, logger);
 
                         int idCaso = result.idCaso;
                         assiVicini = searchMax2(idCaso, assiVicini);
@@ -335,7 +335,7 @@ namespace Obletro
                     {
                         listProductsDx2.Add(result);
 
-                        List<QueryResult> assiVicini = Utility.searchNeighburs(brand, cilindro, sfero, asse, logger);
+                        List<QueryResult> assiVicini = Utility.searchNeighbours(brand, cilindro, sfero, asse, logger);
 
                         int idCaso = result.idCaso;
                         assiVicini = searchMax2(idCaso, assiVicini);
@@ -1161,7 +1161,7 @@ namespace Obletro
         /*
          * IMPORTA DB
          * */
-        private void button2_Click(object sender, EventArgs e)
+        private void btnImportaDB_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
             if (dialog.ShowDialog(this) == DialogResult.OK)

@@ -783,7 +783,7 @@ namespace Obletro
 						// count of 2 fills one label and a count of 3 fills two.
 						listProductsSx1.Add (res);
 
-						List<QueryResult> otherRes = Utility.searchNeighburs(brand,cilindro,sfero,asse, logger);
+						List<QueryResult> otherRes = Utility.searchNeighbours(brand,cilindro,sfero,asse, logger);
 						int idTrovato = res.idCaso;
 						otherRes = searchMax2(idTrovato, otherRes);
 						
@@ -819,7 +819,7 @@ namespace Obletro
 					} else {
 						listProductsSx2.Add (res);
 
-						List<QueryResult> otherRes = Utility.searchNeighburs(brand,cilindro,sfero,asse, logger);
+						List<QueryResult> otherRes = Utility.searchNeighbours(brand,cilindro,sfero,asse, logger);
 						int idTrovato = res.idCaso;
 						otherRes = searchMax2(idTrovato, otherRes);
 

@@ -808,16 +808,16 @@ namespace Obletro {
                 // equals the base sphere plus half the base cylinder, plus the over-refraction
                 // sphere plus half its cylinder. Example: base -2.00/-1.00 with over-refraction
                 // +0.50/-0.50 on aligned axes gives c1 -1.50 and sphere -1.50.
-                double sferoFinDotCorrection = sphbest + sph + ((cylbest + cyl) / 2) - (c1 / 2);
-                logger.Info("Calcolo = {0}", sferoFinDotCorrection);
+                double sferoCorrection = sphbest + sph + ((cylbest + cyl) / 2) - (c1 / 2);
+                logger.Info("Calcolo = {0}", sferoCorrection);
 
                 int segno = 1;
-                if (sferoFinDotCorrection < 0) { segno = -1; }
+                if (sferoCorrection < 0) { segno = -1; }
                 // Snaps to the nearest quarter dioptre. The offset is added with the value's own
                 // sign and the int cast cuts toward zero. Using 0.1249 rather than 0.125 sends an
                 // exact midpoint toward zero. Example: 1.38 gives 6.0196 → 6 → 1.50, 1.375 gives
                 // 5.9996 → 5 → 1.25, and -1.37 gives -5.98 → -5 → -1.25.
-                int appr = (int)((sferoFinDotCorrection + segno * 0.1249) * 4);
+                int appr = (int)((sferoCorrection + segno * 0.1249) * 4);
                 double sferoFin = appr / 4.00;
                 sferoFinSx.Text = sferoFin.ToString("F2");
 
@@ -828,10 +828,10 @@ namespace Obletro {
                 // offset is subtracted unless c1 is exactly zero.
                 appr = (int)((c1 + segno * 0.1249) * 4);
                 logger.Info("appr = {0}", appr);
-                double b =  appr / 4.00;
-                logger.Info("final = {0}", b);
+                double cilindroFin = appr / 4.00;
+                logger.Info("final = {0}", cilindroFin);
 
-                cilindroFinSx.Text = b.ToString("F2");
+                cilindroFinSx.Text = cilindroFin.ToString("F2");
 
                 int assefin;
 

@@ -24,7 +24,7 @@ namespace Obletro
             }
         }
 
-        public static List<QueryResult> searchNeighburs(int brand, double cilindro, double sfero, short asse, Logger log)
+        public static List<QueryResult> searchNeighbours(int brand, double cilindro, double sfero, short asse, Logger log)
         {
             DBManager db = new DBManager(log);
             db.dbConnect();
