@@ -205,8 +205,8 @@ namespace Obletro
             while (reader.Read())
             {
                 // The seventh argument is the risposta field. It holds the message key only until
-                // the lookup at 194 replaces it. If Messaggi has no matching row, the key stays as
-                // the answer.
+                // the message lookup below replaces it. If Messaggi has no matching row, the key
+                // stays as the answer.
                 trovato = new QueryResult(reader.GetInt32(0), reader.GetInt16(1), true, reader.GetDouble(2), reader.GetDouble(3), reader.GetInt16(4), reader.GetInt16(1) + "" + true, "");
                 vicini.Add(trovato);
             }

@@ -33,9 +33,8 @@ namespace Obletro
             select.StartPosition = FormStartPosition.Manual;
             // The screen position adds the form, container, panel and button offsets; the extra 23
             // pixels open the list under the button.
-            Point l = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
-            select.Location = l;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
+                this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
 
             ListBox b = new ListBox();
 
@@ -111,9 +110,8 @@ namespace Obletro
             select.Padding = new Padding(0);
             select.FormBorderStyle = FormBorderStyle.None;
             select.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
-            select.Location = l;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
+                this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
 
             ListBox b = new ListBox();
 
@@ -180,9 +178,8 @@ namespace Obletro
             select.Padding = new Padding(0);
             select.FormBorderStyle = FormBorderStyle.None;
             select.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
-            select.Location = l;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
+                this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
 
             ListBox b = new ListBox();
 
@@ -248,9 +245,8 @@ namespace Obletro
             select.Padding = new Padding(0);
             select.FormBorderStyle = FormBorderStyle.None;
             select.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
-            select.Location = l;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X + ((Button)sender).Location.X,
+                this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y + ((Button)sender).Location.Y + 23);
 
             ListBox b = new ListBox();
 
@@ -320,9 +316,8 @@ namespace Obletro
             msgForm.Padding = new Padding(0);
             msgForm.FormBorderStyle = FormBorderStyle.None;
             msgForm.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y);
-            msgForm.Location = l;
+            msgForm.Location = new Point(this.Location.X + mainContainer.Location.X + correctionPanelDx.Location.X,
+                this.Location.Y + mainContainer.Location.Y + correctionPanelDx.Location.Y);
 
             Label lblT = new Label();
             lblT.Text = "Attenzione";
@@ -502,7 +497,7 @@ namespace Obletro
                     asseFinDxVal = (int)(asseFin / 10 + 0.499);
                 }
 
-                asseFinDxVal = (int)(asseFinDxVal * 10);
+                asseFinDxVal = asseFinDxVal * 10;
 
                 // Folds the result into 1..180, with 0 shown as 180. The c45Total == 0 branch can
                 // reach 220: rotation 40 gives 180 + 40 = 220, which becomes 40.
@@ -703,7 +698,7 @@ namespace Obletro
 
             lentRotationDx.Text = "0";
 
-            // перевернуть изображение в начальное положение
+            // Turns the image back to its starting position.
             lentDx.Image = originalImage;
 
 
@@ -785,9 +780,8 @@ namespace Obletro
             msgForm.Padding = new Padding(0);
             msgForm.FormBorderStyle = FormBorderStyle.None;
             msgForm.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + lentPanelDx.Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + lentPanelDx.Location.Y);
-            msgForm.Location = l;
+            msgForm.Location = new Point(this.Location.X + mainContainer.Location.X + lentPanelDx.Location.X,
+                this.Location.Y + mainContainer.Location.Y + lentPanelDx.Location.Y);
 
             Label lblT = new Label();
             lblT.Text = "Attenzione";
@@ -871,8 +865,7 @@ namespace Obletro
                 // grows downward. After the fold below, a pointer left of the centre gives -180,
                 // straight below gives -90 and right gives 0. The upper half gives positive
                 // values, which the check further down ignores.
-                Single diff = (float)((180f - Math.Atan2(y1 - Y, x1 - X) * 180 / Math.PI));
-                Single ret = diff;
+                Single ret = (float)(180f - Math.Atan2(y1 - Y, x1 - X) * 180 / Math.PI);
 
                 if (ret >= 180)
                 {
@@ -1053,9 +1046,8 @@ namespace Obletro
             select.Padding = new Padding(0);
             select.FormBorderStyle = FormBorderStyle.None;
             select.StartPosition = FormStartPosition.Manual;
-            Point l = new Point(this.Location.X + mainContainer.Location.X + lentPanelDx.Location.X + ((Label)sender).Location.X,
-                0 + this.Location.Y + mainContainer.Location.Y + lentPanelDx.Location.Y + ((Label)sender).Location.Y + 23);
-            select.Location = l;
+            select.Location = new Point(this.Location.X + mainContainer.Location.X + lentPanelDx.Location.X + ((Label)sender).Location.X,
+                this.Location.Y + mainContainer.Location.Y + lentPanelDx.Location.Y + ((Label)sender).Location.Y + 23);
 
             ListBox b = new ListBox();
 

@@ -222,12 +222,8 @@ namespace Obletro
             msgForm.StartPosition = FormStartPosition.Manual;
             msgForm.Location = new Point(this.Location.X + mainContainer.Location.X + lentPanelSx.Location.X, this.Location.Y + mainContainer.Location.Y + lentPanelSx.Location.Y);
             
-            String message1 = "Attenzione";
-            String message2 = "Questa operazione annullerà tutte le modifiche apportate mediante la Sovra Refrazione. Si desidera continuare?";
-
-
             Label title = new Label();
-            title.Text = message1;
+            title.Text = "Attenzione";
             title.Width = 400;
             title.Height = 60;
             title.TextAlign = ContentAlignment.MiddleCenter;
@@ -236,7 +232,7 @@ namespace Obletro
             title.Font = new Font(title.Font.Name, 10, FontStyle.Bold, title.Font.Unit, title.Font.GdiCharSet, title.Font.GdiVerticalFont);
 
             Label contentMessage = new Label();
-            contentMessage.Text = message2;
+            contentMessage.Text = "Questa operazione annullerà tutte le modifiche apportate mediante la Sovra Refrazione. Si desidera continuare?";
             contentMessage.Width = 300;
             contentMessage.Height = 60;
             contentMessage.TextAlign = ContentAlignment.MiddleCenter;
@@ -298,7 +294,6 @@ namespace Obletro
                 rotationSxEnabled = true;
 
                 double y, yC, x, xC;
-                float angle;
                 float angleBrut;
 
                 y = lentSx.Location.Y + e.Y;
@@ -310,12 +305,11 @@ namespace Obletro
                 // Screen Y grows downward, so a pointer below the lens centre gives a negative
                 // Atan2 and an angle above 180. Atan2 lies in (-180, 180], so the angle lies in
                 // [0, 360).
-                angle = (float)(180 - ((Math.Atan2(yC - y, xC - x) * 180.0) / Math.PI));                
-                angleBrut = angle;
+                angleBrut = (float)(180 - ((Math.Atan2(yC - y, xC - x) * 180.0) / Math.PI));
 
                 // After this wrap angleBrut lies in [-180, 180), and the lower half of the lens
                 // maps to [-180, 0]. For example, a pointer straight below the centre gives Atan2
-                // -90, angle 270, angleBrut -90 and label 0.
+                // -90, 270 before the wrap, -90 after it and label 0.
                 if (angleBrut >= 180)
                 {
                     angleBrut = angleBrut - 360;

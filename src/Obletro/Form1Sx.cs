@@ -845,7 +845,7 @@ namespace Obletro {
                     assefin = (int)(a1 / 10 + 0.499);
                 }
 
-                assefin = (int)(assefin * 10);
+                assefin = assefin * 10;
 
                 // Folds the result into 1..180, so 0 is written as 180, as in the input axis list
                 // that runs 10..180.
