@@ -721,6 +721,14 @@ namespace Obletro
             pointYDx = 150;
         }
 
+        // A new input value replaces the corrected or rotated Fin fields with the entered ones.
+        private void resetFinDx()
+        {
+            sferoFinDx.Text = sferoFinNoCorrectionsDx;
+            cilindroFinDx.Text = cilindroFinNoCorrectionsDx;
+            asseFinDx.Text = asseFinNoCorrectionsDx;
+        }
+
         private void resetLentDx()
         {
             sferoFinDx.Text = sferoFinNoCorrectionsDx;

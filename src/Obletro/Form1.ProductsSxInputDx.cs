@@ -713,10 +713,10 @@ namespace Obletro
             this.select.Close();
             this.select.Dispose();
             this.btnSferoInDx.Text = n;
-            this.sferoFinDx.Text = n;
             // The NoCorrections copy keeps the uncorrected sphere as the baseline for later
             // corrections.
             sferoFinNoCorrectionsDx = n;
+            resetFinDx();
             resetCentreDx();
             resetCorrectionBoxDx(false);
             resetLentBoxDx(false);
@@ -739,8 +739,8 @@ namespace Obletro
                 this.select.Close();
                 this.select.Dispose();
                 this.btnSferoInDx.Text = n;
-                this.sferoFinDx.Text = n;
                 sferoFinNoCorrectionsDx = n;
+                resetFinDx();
                 resetCentreDx();
                 resetCorrectionBoxDx(false);
                 resetLentBoxDx(false);
@@ -799,8 +799,8 @@ namespace Obletro
             this.select.Close();
             this.select.Dispose();
             this.btnCilindroInDx.Text = n;
-            this.cilindroFinDx.Text = n;
             cilindroFinNoCorrectionsDx = n;
+            resetFinDx();
             // A cylinder picked directly is never transposed, so the transposition picture is
             // hidden.
             traspPictureDx.Visible = false;
@@ -824,8 +824,8 @@ namespace Obletro
                 this.select.Close();
                 this.select.Dispose();
                 this.btnCilindroInDx.Text = n;
-                this.cilindroFinDx.Text = n;
                 cilindroFinNoCorrectionsDx = n;
+                resetFinDx();
                 traspPictureDx.Visible = false;
                 resetCentreDx();
                 resetCorrectionBoxDx(false);
@@ -885,8 +885,8 @@ namespace Obletro
             this.select.Close();
             this.select.Dispose();
             this.btnAsseInDx.Text = n;
-            this.asseFinDx.Text = n;
             asseFinNoCorrectionsDx = n;
+            resetFinDx();
             resetCentreDx();
             resetCorrectionBoxDx(false);
             resetLentBoxDx(false);
@@ -907,8 +907,8 @@ namespace Obletro
                 this.select.Close();
                 this.select.Dispose();
                 this.btnAsseInDx.Text = n;
-                this.asseFinDx.Text = n;
                 asseFinNoCorrectionsDx = n;
+                resetFinDx();
                 resetCentreDx();
                 resetCorrectionBoxDx(false);
                 resetLentBoxDx(false);

@@ -144,6 +144,14 @@ namespace Obletro
 
         }
 
+        // A new input value replaces the corrected or rotated Fin fields with the entered ones.
+        private void resetFinSx()
+        {
+			this.sferoFinSx.Text = sferoFinNoCorrectionsSx;
+			this.cilindroFinSx.Text = cilindroFinNoCorrectionsSx;
+			this.asseFinSx.Text = asseFinNoCorrectionsSx;
+        }
+
         private void resetLentSx()
         {
             

@@ -55,9 +55,9 @@ namespace Obletro {
             this.select.Close();
             this.select.Dispose();
             btnSferoInSx.Text = selectedItem;
-            sferoFinSx.Text = selectedItem;
             // Base sphere later read by calculateCorrectionSX.
             sferoFinNoCorrectionsSx = selectedItem;
+            resetFinSx();
 
             resetCentreSx();
             resetCorrectionBoxSx(false);
@@ -82,8 +82,8 @@ namespace Obletro {
                 this.select.Close();
                 this.select.Dispose();
                 btnSferoInSx.Text = selectedItem;
-                sferoFinSx.Text = selectedItem;
                 sferoFinNoCorrectionsSx = selectedItem;
+                resetFinSx();
 
                 resetCentreSx();
                 resetCorrectionBoxSx(false);
@@ -137,8 +137,8 @@ namespace Obletro {
             this.select.Close();
             this.select.Dispose();
             btnCilindroInSx.Text = selectedItem;
-            cilindroFinSx.Text = selectedItem;
             cilindroFinNoCorrectionsSx = selectedItem;
+            resetFinSx();
             // A newly picked cylinder has not been transposed, so the transposition marker is
             // hidden.
             traspPictureSx.Visible = false;
@@ -164,8 +164,8 @@ namespace Obletro {
                 this.select.Close();
                 this.select.Dispose();
                 btnCilindroInSx.Text = selectedItem;
-                cilindroFinSx.Text = selectedItem;
                 cilindroFinNoCorrectionsSx = selectedItem;
+                resetFinSx();
                 traspPictureSx.Visible = false;
 
                 resetCentreSx();
@@ -222,8 +222,8 @@ namespace Obletro {
             this.select.Close();
             this.select.Dispose();
             btnAsseInSx.Text = selectedItem;
-            asseFinSx.Text = selectedItem;
             asseFinNoCorrectionsSx = selectedItem;
+            resetFinSx();
 
             resetCentreSx();
             resetCorrectionBoxSx(false);
@@ -246,8 +246,8 @@ namespace Obletro {
                 this.select.Close();
                 this.select.Dispose();
                 btnAsseInSx.Text = selectedItem;
-                asseFinSx.Text = selectedItem;
                 asseFinNoCorrectionsSx = selectedItem;
+                resetFinSx();
 
                 resetCentreSx();
                 resetCorrectionBoxSx(false);

@@ -148,6 +148,10 @@ namespace Obletro.Tests
 
                 Assert.Equal(expected, d.Text("asseFin" + eye));
                 Assert.Equal("-2,00 / -0,75 / " + expected, d.Text("oasysProd1" + eye));
+
+                // A new input pick turns the lens back and searches the entered axis again.
+                d.Choose("btnSferoIn" + eye, "-2,00");
+                Assert.Equal("-2,00 / -0,75 / " + asse, d.Text("oasysProd1" + eye));
             }
         }
 
