@@ -655,9 +655,7 @@ namespace Obletro
 
         private void resetCorrectionDx()
         {
-            sferoFinDx.Text = sferoFinNoCorrectionsDx;
-            cilindroFinDx.Text = cilindroFinNoCorrectionsDx;
-            asseFinDx.Text = asseFinNoCorrectionsDx;
+            resetFinDx();
 
 
             // Order matters: the baseline is restored before this call searches, so the search
@@ -721,7 +719,7 @@ namespace Obletro
             pointYDx = 150;
         }
 
-        // A new input value replaces the corrected or rotated Fin fields with the entered ones.
+        // The Fin fields go back to the uncorrected prescription, dropping any correction or rotation.
         private void resetFinDx()
         {
             sferoFinDx.Text = sferoFinNoCorrectionsDx;
@@ -731,9 +729,7 @@ namespace Obletro
 
         private void resetLentDx()
         {
-            sferoFinDx.Text = sferoFinNoCorrectionsDx;
-            cilindroFinDx.Text = cilindroFinNoCorrectionsDx;
-            asseFinDx.Text = asseFinNoCorrectionsDx;
+            resetFinDx();
 
             resetLentBoxDx(true);
             pointXDx = 110;

@@ -89,9 +89,7 @@ namespace Obletro
 		{
 			// The uncorrected prescription is restored before resetCorrectionBoxSx(true) searches,
 			// so the search runs on the original values rather than the corrected ones.
-			this.sferoFinSx.Text = sferoFinNoCorrectionsSx;
-			this.cilindroFinSx.Text = cilindroFinNoCorrectionsSx;
-			this.asseFinSx.Text = asseFinNoCorrectionsSx;
+			resetFinSx();
 			resetCorrectionBoxSx(true);
 		}
 
@@ -144,7 +142,7 @@ namespace Obletro
 
         }
 
-        // A new input value replaces the corrected or rotated Fin fields with the entered ones.
+        // The Fin fields go back to the uncorrected prescription, dropping any correction or rotation.
         private void resetFinSx()
         {
 			this.sferoFinSx.Text = sferoFinNoCorrectionsSx;
@@ -155,9 +153,7 @@ namespace Obletro
         private void resetLentSx()
         {
             
-			this.sferoFinSx.Text = sferoFinNoCorrectionsSx;
-			this.cilindroFinSx.Text = cilindroFinNoCorrectionsSx;
-			this.asseFinSx.Text = asseFinNoCorrectionsSx;
+			resetFinSx();
 			resetLentBoxSx(true);
 
             pointXSx = 110;
